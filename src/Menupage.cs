@@ -45,10 +45,14 @@ public class Menupage : MonoBehaviour
 
 		if(Isfromlevelcomplete)
 		{
+			bool Showrate=System.Array.IndexOf(Ratepopup.obj.Showratepopuplevels,Levelselected)>=0;
 			Levelselected=PlayerPrefs.GetInt (Levelselectionpage.Levelsunlocked);
 			if (Levelselected>20) {
 				Levelselected=20;		
 			}
+			if(Showrate)
+				Ratepopup.obj.Invoke("Ratepopupopen",1);
+			else
 			Upgradepage.Obj.Invoke("Upgradeup", 1);
 		}
 		else{
@@ -130,6 +134,14 @@ public class Menupage : MonoBehaviour
 					Levelselectionpage.Obj.Invoke("Levelsup",1);
 					Playbtnsound();
 
+				}
+				if(hit.transform.name=="Playgame")
+				{
+					Application.LoadLevel("Loading");
+				}
+				if(hit.transform.name=="Ratelater")
+				{
+					Hiderateshowmenu();
 				}
 				if(hit.transform.name=="Sound")
 				{

@@ -1,0 +1,2 @@
+public class AIengine2 : AIengine {
+}

@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class Changetrack : MonoBehaviour {
+	public GameObject Lefttrack;
+	public GameObject Righttrack;
+	public void Settrack(bool Isleft)
+	{
+		Lefttrack.SetActive(Isleft);
+		Righttrack.SetActive(!Isleft);
+	}
+}
