@@ -137,6 +137,7 @@ public class Menupage : MonoBehaviour
 				}
 				if(hit.transform.name=="Playgame")
 				{
+					Loading.Levelname="Level"+Levelselected;
 					Application.LoadLevel("Loading");
 				}
 				if(hit.transform.name=="Ratelater")
