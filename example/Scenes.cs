@@ -187,6 +187,8 @@ public static class Scenes
 		var cart = Host.Prefab(Box("Cart", null, 0, 0, 0, null, 1, 1, 2));
 		cart.layer = 8;
 		var e = cart.AddComponent<Engine>();
+		e.Speed = 5;
+		e.Maxspeed = 12;
 		e.Crashsound = cart.AddComponent<AudioSource>();
 		e.Crashsoundclip = new AudioClip { name = "Crash" };
 		e.Downwheels = new[] { Make("Downwheel1", cart, 0, -0.5f, 0.8f), Make("Downwheel2", cart, 0, -0.5f, -0.8f) };
@@ -202,7 +204,9 @@ public static class Scenes
 		Make("Disablerenders").AddComponent<Disablerenders>().Trackobjects = new[] { Make("Marker1", null, 0, -50, 5), Make("Marker2", null, 0, -50, 150) };
 		var hill = Host.Prefab(Make("Hill"));
 		Make("Waterfall", hill).AddComponent<AudioSource>();
-		Make("Scenery", null, 12, -50, 60).AddComponent<Instancelevel>().Levelprefab = hill;
+		var scenery = Make("Scenery", null, 12, -50, 60).AddComponent<Instancelevel>();
+		scenery.Levelprefab = hill;
+		scenery.Makeparent = true;
 		var chute = Make("Parachute", null, -10, -40, 50).AddComponent<Parachute>();
 		chute.Pathparent = Make("Path");
 		for (int i = 0; i < 3; i++) Make("Pathpoint" + i, chute.Pathparent, -10, -40 + i, 50 + 20 * i);

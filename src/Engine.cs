@@ -3,7 +3,7 @@ using UnityEngine;
 public class Engine : MonoBehaviour {
 	public static Engine Obj;
 	public bool Isstop,Iscrashed;
-	public float Speed=5,Maxspeed=10,Enginespeed;
+	public float Speed,Maxspeed,Enginespeed;
 	public GameObject Triggerobj;
 	public AudioSource Crashsound;
 	public AudioClip Crashsoundclip;
