@@ -8,7 +8,7 @@ public static class Scenes
 	public static void Register()
 	{
 		Host.Scene("Menu", Menu);
-		Host.Scene("Loading", () => Make("Loading").AddComponent<Loading>());
+		Host.Scene("Loading", Loading);
 		Host.Scene("Levelcomplete", Levelcomplete);
 		for (int i = 1; i <= 20; i++) { int n = i; Host.Scene("Level" + n, () => Level(n)); }
 	}
@@ -34,7 +34,9 @@ public static class Scenes
 
 	static Camera Cam(string name, float x, float y) => Make(name, null, x, y, -10).AddComponent<Camera>();
 
-	static void Menu()
+	public static void Loading() => Make("Loading").AddComponent<Loading>();
+
+	public static void Menu()
 	{
 		var cam = Cam("Menucamera", 0, 0);
 		var menu = Make("Menupage", null, 0, 15);
@@ -91,7 +93,7 @@ public static class Scenes
 		Make("AdsManager").AddComponent<AdsManager>();
 	}
 
-	static void Levelcomplete()
+	public static void Levelcomplete()
 	{
 		var c = Make("Levelcomplete").AddComponent<Levelcomplete>();
 		c.Cam = Cam("Camera", 0, 0);
@@ -100,7 +102,7 @@ public static class Scenes
 	}
 
 	// The cart runs along +z at y -50 over track boxes (layer 9); the HUD sits round the origin before its own camera.
-	static void Level(int n)
+	public static void Level(int n)
 	{
 		var uicam = Cam("UIcamera", 0, 0);
 		var ui = Make("UIcontrol");
@@ -139,6 +141,7 @@ public static class Scenes
 			help.Accelobj.SetActive(false);
 			help.Deaccelobj.SetActive(false);
 			help.Turnobj = Make("Turnobj", help.gameObject, -4);
+			help.Turnobj.SetActive(n == 2);
 			help.Showtutorialcollider = Make("Showtutorialcollider", help.gameObject);
 			help.Showtutimg = Make("Showtutimg", help.gameObject, 0, 2);
 			Box(n == 1 ? "Braketrigger" : "Turntrigger", null, 0, -50, n == 1 ? 110 : 25, "Help");
