@@ -81,8 +81,6 @@ namespace UnityEngine
 		public static float Abs(float f) => Math.Abs(f);
 		public static float Sqrt(float f) => (float)Math.Sqrt(f);
 		public static float Atan2(float y, float x) => (float)Math.Atan2(y, x);
-		public static float Min(float a, float b) => Math.Min(a, b);
-		public static float Max(float a, float b) => Math.Max(a, b);
 		public static float Clamp(float v, float a, float b) => Math.Clamp(v, a, b);
 		public static float Clamp01(float v) => Math.Clamp(v, 0, 1);
 		public static float Lerp(float a, float b, float t) => a + (b - a) * Clamp01(t);

@@ -92,7 +92,6 @@ namespace UnityEngine
 		}
 		internal bool Live => !destroyed && self && (transform.p == null ? !prefab : transform.p.gameObject.Live);
 		public bool activeSelf => self;
-		public bool activeInHierarchy => Live;
 		internal IEnumerable<Component> Tree()
 		{
 			foreach (var c in comps.ToList()) yield return c;
