@@ -13,7 +13,8 @@ public class Checktrack : MonoBehaviour {
 	}
 	void Checktracknow()
 	{
-		Prevcam = Camfollow.Obj.Camview;
+		if(Camfollow.Obj.Camview != 5)
+			Prevcam = Camfollow.Obj.Camview;
 		if(Physics.Raycast(transform.position,-transform.up,out hit,3.0f,_maskval))
 		{
 			if(hit.transform.gameObject.layer == 9 || hit.transform.name == "Base")
@@ -73,6 +74,8 @@ public class Checktrack : MonoBehaviour {
 		{
 			Engine.Obj.Damagecart(false,5);
 		}
+		else
+			InvokeRepeating("Checktracknow",1.0f,1.0f);
 	}
 	void Ignorelayer()
 	{

@@ -94,6 +94,23 @@ public class Leveltests : Game
 	}
 
 	[Fact]
+	public void Back_on_the_track_in_time_the_cart_goes_on_in_its_view_and_is_checked_again()
+	{
+		Open("Level3");
+		Wait(0.5f);
+		int view = Camfollow.Obj.Camview;
+		Cart.transform.position = new Vector3(20, -50, 10);
+		Wait(1);
+		Cart.transform.position = new Vector3(0, -50, 10);
+		Wait(3);
+		Assert.False(Cart.Isstop);
+		Assert.Equal(view, Camfollow.Obj.Camview);
+		Cart.transform.position = new Vector3(20, -50, 30);
+		Wait(1);
+		Assert.True(Cart.Isstop);
+	}
+
+	[Fact]
 	public void L5_an_obstacle_crashes_the_cart_throws_the_passengers_and_stops_the_ai_cart()
 	{
 		Crash();
