@@ -224,9 +224,9 @@ public class Engineref : MonoBehaviour {
 		UIcontrol.Obj.Controlset.SetActive(false);
 		UIcontrol.Obj.Timertext.gameObject.SetActive(false);
 		UIcontrol.Obj.Pausebtn.SetActive(false);
-		Invoke("Showlevlfail",2);
+		Invoke("Showlevelfail",2);
 	}
-	void Showlevlfail()
+	void Showlevelfail()
 	{
 		UIcontrol.Obj.Showlevelfailnow();
 	}

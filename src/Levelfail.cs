@@ -22,7 +22,7 @@ public Sprite		Timeuptitle;
 	
 	void OnEnable(){
 	
-	Levelfaiiup();
+	Levelfailup();
 		
 	}
 	
@@ -31,7 +31,7 @@ public Sprite		Timeuptitle;
 	
 	}
 	
-	void Levelfaiiup(){
+	void Levelfailup(){
 	iTween.MoveTo(gameObject,iTween.Hash("y",0,"time",.05f,"easetype","Linear"));
 	
 	float tempdelay=0f;

@@ -115,15 +115,15 @@ public class Levelselectionpage : MonoBehaviour
 			if(Mathf.Abs(Diff)>0.1f)
 			{
 				Isreleased=false;
-				CancelInvoke("Maleisrelase");
+				CancelInvoke("Makereleased");
 			}
 		}
 		if(Input.GetMouseButtonUp(0)) 
 		{
 			if(Mathf.Abs(Diff)>0.1f)
 			{
-				CancelInvoke("Maleisrelase");
-				Invoke("Maleisrelase",1);
+				CancelInvoke("Makereleased");
+				Invoke("Makereleased",1);
 			}
 			else
 			{
@@ -193,7 +193,7 @@ public class Levelselectionpage : MonoBehaviour
 		StartCoroutine (Enablenow(false));
 	}
 	#region CalculateReleaseFromScroll
-	void Maleisrelase()
+	void Makereleased()
 	{
 		Isreleased=true;
 	}

@@ -87,15 +87,15 @@ Ray			ray;
 			
 			if(Mathf.Abs(Diff)>.1f){
 				Isreleased=false;
-				CancelInvoke("Maleisrelase");
+				CancelInvoke("Makereleased");
 			}
 			
 		}
 		
 		if(Input.GetMouseButtonUp(0)){
 			if(Mathf.Abs(Diff)>.1f){
-				CancelInvoke("Maleisrelase");
-				Invoke("Maleisrelase",1f);
+				CancelInvoke("Makereleased");
+				Invoke("Makereleased",1f);
 			}
 			else{
 				
