@@ -10,13 +10,11 @@ public GameObject	[]Engines;
 		//save point
 		if(UIcontrol.Savepointpos != Vector3.zero){
 			
-			GameObject	Temp;		
-		Temp=(GameObject)Instantiate(Engines[Menupage.Engineselected],UIcontrol.Savepointpos,Quaternion.Euler(UIcontrol.Savepointrot));
+		Instantiate(Engines[Menupage.Engineselected],UIcontrol.Savepointpos,Quaternion.Euler(UIcontrol.Savepointrot));
 		}
 		else{
 			
-		GameObject	TempPlr;		
-		TempPlr=(GameObject)Instantiate(Engines[Menupage.Engineselected],transform.position,transform.rotation);
+		Instantiate(Engines[Menupage.Engineselected],transform.position,transform.rotation);
 		}
 		
 		

@@ -59,10 +59,7 @@ public class Menupage : MonoBehaviour
 			Invoke("Menuup",1);
 		}
 		Isfromlevelcomplete=false;
-		 AudioSource[] tempaudio= FindObjectsOfType<AudioSource>();
-		
-			Allaudio=new AudioSource[tempaudio.Length];
-		Allaudio=tempaudio;
+		Allaudio=FindObjectsOfType<AudioSource>();
 		if(Ismute)
 		{
 			Muteall();
