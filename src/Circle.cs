@@ -25,10 +25,10 @@ public class Circle : MonoBehaviour {
 			return;
 		
 		float wantedRotationAngle = player.eulerAngles.y+angle;
-		float wantedHeight = player.transform.position.y + height;
+		float wantedHeight = player.position.y + height;
 		
 		float currentRotationAngle = transform.eulerAngles.y;
-		float currentHeight = player.transform.position.y;
+		float currentHeight = player.position.y;
 		
 		currentRotationAngle = Mathf.LerpAngle(currentRotationAngle, wantedRotationAngle, rotationDamping * Time.deltaTime);
 		currentHeight = Mathf.Lerp(currentHeight, wantedHeight, heightDamping * Time.deltaTime);

@@ -21,7 +21,7 @@ public class Engine2 : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		if(Currentpoint<Points.Length&&Vector3.Distance(Player.transform.position,Points[Currentpoint].transform.position)<2)
+		if(Currentpoint<Points.Length&&Vector3.Distance(Player.transform.position,Points[Currentpoint].position)<2)
 		{
 			Currentpoint++;
 		}

@@ -7,7 +7,7 @@ public class Fingeranim : MonoBehaviour {
 	// Use this for initialization
 	void OnEnable () 
 	{
-		iTween.MoveTo(gameObject,  iTween.Hash ("" +Axisname ,Value, "time" ,Speed, "easetype", "Linear" ,"ignoretimescale", true,"islocal",true,"Looptype",iTween.LoopType.loop));
+		iTween.MoveTo(gameObject,  iTween.Hash (Axisname ,Value, "time" ,Speed, "easetype", "Linear" ,"ignoretimescale", true,"islocal",true,"Looptype",iTween.LoopType.loop));
 	}
 	
 

@@ -23,8 +23,8 @@ public class Helplevel : MonoBehaviour {
 	void Start () {
 	
 		if(UIcontrol.Obj){
-		Horizontalset = UIcontrol.Obj.transform.FindChild("Horizontalset").transform.FindChild("Horizontaltrack").gameObject;
-		Verticalset = UIcontrol.Obj.transform.FindChild("Verticalset").transform.FindChild("Verticalbutton").gameObject;
+		Horizontalset = UIcontrol.Obj.transform.FindChild("Horizontalset").FindChild("Horizontaltrack").gameObject;
+		Verticalset = UIcontrol.Obj.transform.FindChild("Verticalset").FindChild("Verticalbutton").gameObject;
 		}
 		
 	if(Levelnumber==1){	
@@ -145,7 +145,7 @@ void Level2help(){
 	public void Showtutimgnow(){
 	if(Showtutimg){
 		
-		iTween.Stop(Showtutimg.gameObject);
+		iTween.Stop(Showtutimg);
 		iTween.FadeTo(Showtutimg,iTween.Hash("a",0.8,"time",0.5f,"easetype","Linear"));
 		iTween.FadeTo(Showtutimg,iTween.Hash("a",0,"time",0.5f,"delay",2f,"easetype","Linear"));
 	}

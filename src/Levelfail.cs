@@ -37,7 +37,7 @@ public Sprite		Timeuptitle;
 	float tempdelay=0f;
 	
 	for(int t=0;t<Allobjs.Length;t++){
-		iTween.FadeTo(Allobjs[t].gameObject,iTween.Hash("a",1,"time",.15f,"delay",tempdelay,"easetype","linear"));
+		iTween.FadeTo(Allobjs[t],iTween.Hash("a",1,"time",.15f,"delay",tempdelay,"easetype","linear"));
 		tempdelay +=0.15f;
 	}
 	

@@ -48,25 +48,25 @@ public class Levelselectionpage : MonoBehaviour
 		{
 			Allevels.Add(child.gameObject);
 			
-			if(child.transform.FindChild("Levelnumber") && child.transform.FindChild("Levelnumber").GetComponentInChildren<TextMesh>())
+			if(child.FindChild("Levelnumber") && child.FindChild("Levelnumber").GetComponentInChildren<TextMesh>())
 			{
-				child.transform.FindChild("Levelnumber").GetComponentInChildren<TextMesh>().text=""+child.name.Substring(5);
+				child.FindChild("Levelnumber").GetComponentInChildren<TextMesh>().text=child.name.Substring(5);
 			}
 			
-			if(child.transform.FindChild("Lock"))
+			if(child.FindChild("Lock"))
 			{
-				Lockobj.Add(child.transform.FindChild("Lock").gameObject);
+				Lockobj.Add(child.FindChild("Lock").gameObject);
 			}
 		}
 		for (int i=0; i<Lockobj.Count; i++) 
 		{
 			if(i<=(PlayerPrefs.GetInt(Levelsunlocked)-1))
 			{
-				Lockobj[i].gameObject.SetActive(false);
+				Lockobj[i].SetActive(false);
 			}
 			else
 			{
-				Lockobj[i].gameObject.SetActive(true);
+				Lockobj[i].SetActive(true);
 			}
 		}
 		for (int i=0; i<Allevels.Count; i++) 
@@ -203,7 +203,7 @@ public class Levelselectionpage : MonoBehaviour
 	IEnumerator Enablenow (bool Status) 
 	{
 		yield return new WaitForSeconds(0.25f);
-		iTween.MoveTo(Levelset.gameObject, iTween.Hash("x",0,"time",0.01,"easetype","Linear","islocal",true));
+		iTween.MoveTo(Levelset, iTween.Hash("x",0,"time",0.01,"easetype","Linear","islocal",true));
 		Levelset.SetActive(Status);
 		Maskcam.SetActive(Status);
 	}
@@ -216,11 +216,11 @@ public class Levelselectionpage : MonoBehaviour
 		{
 			if(i<=(PlayerPrefs.GetInt(Levelsunlocked)-1))
 			{
-				Lockobj[i].gameObject.SetActive(false);
+				Lockobj[i].SetActive(false);
 			}
 			else
 			{
-				Lockobj[i].gameObject.SetActive(true);
+				Lockobj[i].SetActive(true);
 			}
 		}
 		for (int i=0; i<Allevels.Count; i++) 

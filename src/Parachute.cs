@@ -16,7 +16,7 @@ int					count = 0;
 				obj.GetComponent<Renderer>().enabled=false;
 			}
 			
-		_Path[tempnum]=obj.transform.position;
+		_Path[tempnum]=obj.position;
 		tempnum++;
 			
 		}

@@ -26,7 +26,7 @@ public class Ratepopup : MonoBehaviour {
 		float Count=0;
 		for (int i=0; i<Allobjs.Length; i++) 
 		{
-			iTween.FadeTo(Allobjs[i].gameObject, iTween.Hash("a",1,"time",0.25,"delay",Count,"easetype","linear"));
+			iTween.FadeTo(Allobjs[i], iTween.Hash("a",1,"time",0.25,"delay",Count,"easetype","linear"));
 			Count+=0.15f;
 		}
 		Israteshow=true;
@@ -39,7 +39,7 @@ public class Ratepopup : MonoBehaviour {
 		float Count=0;
 		for (int i=Allobjs.Length-1; i>=0; i--) 
 		{
-			iTween.FadeTo(Allobjs[i].gameObject, iTween.Hash("a",0,"time",0.15,"delay",Count,"easetype","linear"));
+			iTween.FadeTo(Allobjs[i], iTween.Hash("a",0,"time",0.15,"delay",Count,"easetype","linear"));
 			Count+=0.1f;
 		}
 		iTween.MoveTo(this.gameObject, iTween.Hash("y",UIResolutionSet.newPosX(15),"time",0.01,"delay",1f,"easetype","Linear"));
